@@ -519,7 +519,7 @@ namespace RalneTia
                             }
                             // Send does not wait for processing, unlike SendWait, so the terminal
                             // may see this shortcut after the deployKey that follows.
-                            SendKeys.Send("^{j}");
+                            SendKeys.Send("^j");
                             MTConnector.Instance.deployKey("FN2");
                             ButtonPressDetected?.Invoke(this, "FN2");
                         }
@@ -536,7 +536,7 @@ namespace RalneTia
                                 SendKeys.SendWait("%+0");
                                 Thread.Sleep(50);
                             }
-                            SendKeys.Send("^{q}");
+                            SendKeys.Send("^q");
                             MTConnector.Instance.deployKey("FN1");
                             ButtonPressDetected?.Invoke(this, "FN1");
                         }
@@ -563,7 +563,7 @@ namespace RalneTia
                             {
                                 // The copy shortcut is sent only when the terminal is already
                                 // running; otherwise the launch shortcut is sent instead.
-                                SendKeys.Send("^{c}");
+                                SendKeys.Send("^c");
                             }
                             MTConnector.Instance.deployKey("FN");
                             ButtonPressDetected?.Invoke(this, "FN");
@@ -613,7 +613,7 @@ namespace RalneTia
                         SendKeys.SendWait("%+0");
                         Thread.Sleep(50);
                     }
-                    SendKeys.Send("^{q}");
+                    SendKeys.Send("^q");
                     MTConnector.Instance.deployKey("FN1");
                     ButtonPressDetected?.Invoke(this, "FN1");
                     return;
@@ -625,7 +625,7 @@ namespace RalneTia
                         SendKeys.SendWait("%+0");
                         Thread.Sleep(50);
                     }
-                    SendKeys.Send("^{j}");
+                    SendKeys.Send("^j");
                     MTConnector.Instance.deployKey("FN2");
                     ButtonPressDetected?.Invoke(this, "FN2");
                     return;
@@ -644,7 +644,7 @@ namespace RalneTia
                     // order with half volume, preconditions metatrader is open
                     if (IsMetatraderRunning())
                     {
-                        SendKeys.Send("^{c}");
+                        SendKeys.Send("^c");
                     }
                     MTConnector.Instance.deployKey("FN");
                     ButtonPressDetected?.Invoke(this, "FN");
@@ -692,7 +692,7 @@ namespace RalneTia
                     }
                     else
                     {
-                        SendKeys.Send("^{c}");
+                        SendKeys.Send("^c");
                     }
                     MTConnector.Instance.deployKey("FN");
                     ButtonPressDetected?.Invoke(this, "FN");
