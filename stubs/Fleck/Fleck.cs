@@ -29,7 +29,7 @@ namespace Fleck
         /// </summary>
         public void Start(Action<IWebSocketConnection> config)
         {
-            server.AddWebSocketService("/", () => new Behavior(config));
+            server.AddWebSocketService<Behavior>("/", behavior => config(behavior.Connection));
             server.Start();
         }
 
@@ -50,9 +50,9 @@ namespace Fleck
         {
             private readonly Connection connection = new Connection();
 
-            public Behavior(Action<IWebSocketConnection> config)
+            public IWebSocketConnection Connection
             {
-                config(connection);
+                get { return connection; }
             }
 
             protected override void OnOpen()
