@@ -11,10 +11,7 @@ namespace System.Management
     {
         public ManagementScope(string path)
         {
-            Path = path;
         }
-
-        public string Path { get; private set; }
 
         public void Connect()
         {
@@ -35,7 +32,7 @@ namespace System.Management
     {
         private readonly Dictionary<string, object> properties;
 
-        public ManagementObject(Dictionary<string, object> properties)
+        internal ManagementObject(Dictionary<string, object> properties)
         {
             this.properties = properties;
         }
