@@ -64,14 +64,13 @@ namespace RalneTia
         /// <param name="keyName">The friendly name of the registry key.</param>
         public static void UnSetAutoStart(string keyName)
         {
-            // DeleteValue without a second argument throws when the value is absent, so calling
-            // this while auto start is off raises an exception.
+            // An absent value is no error: auto start is then already off.
             RegistryKey key = Registry.CurrentUser.CreateSubKey(RUN_LOCATION);
 
             // remove the specified key
 
 
-            key.DeleteValue(keyName);
+            key.DeleteValue(keyName, false);
 
             // close the key
             key.Close();

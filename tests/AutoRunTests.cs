@@ -30,6 +30,14 @@ namespace RalneTia.Tests
             Assert.Equal(Application.ExecutablePath, Registered());
             app.Ui(() => box.Checked = false);
             Assert.Null(Registered());
+            // Removed elsewhere while the box is ticked: unticking still works.
+            app.Ui(() => box.Checked = true);
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true))
+            {
+                key.DeleteValue("RalneTia");
+            }
+            app.Ui(() => box.Checked = false);
+            Assert.Null(Registered());
         }
     }
 }
