@@ -30,6 +30,8 @@ namespace RalneTia.Pipes
         {
             try
             {
+                // The pool thread that accepts a client adds to the list, so it is locked here.
+                lock (servers)
                 foreach (var serverInstance in servers)
                 {
                     serverInstance.Dialogate(content);
@@ -43,6 +45,7 @@ namespace RalneTia.Pipes
 
         void NewServerInstance()
         {
+            lock (servers)
             if (servers.Count < maxNumberOfServerInstances)
             {
                 var newServerInstance = new PipeServerInstance(pipeName, maxNumberOfServerInstances);
@@ -57,6 +60,7 @@ namespace RalneTia.Pipes
 
         public void CleanServers(bool disposeAll)
         {
+            lock (servers)
             if (disposeAll)
             {
                 foreach (var s in servers)
