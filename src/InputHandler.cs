@@ -104,11 +104,11 @@ namespace RalneTia
         
         /// <summary>
         /// Runs on the finalizer thread at an unspecified time; the WMI searcher is held until
-        /// then.
+        /// then. The searcher is null when the constructor threw before building it.
         /// </summary>
         ~InputHandler()
         {
-            searcher.Dispose();
+            searcher?.Dispose();
         }
         /// <summary>
         /// Polls for keyboards and set listener if application keyboard found
@@ -181,7 +181,9 @@ namespace RalneTia
                 // null, so the status reads as not connected.
                 try
                 {
-                    foreach (ManagementObject queryObj in searcher.Get())
+                    using (ManagementObjectCollection keyboards = searcher.Get())
+                    foreach (ManagementObject queryObj in keyboards)
+                    using (queryObj)
                     {
                         // ToString on a null property throws into the catch below, so the DeviceID
                         // fallback is only reached for an empty string.

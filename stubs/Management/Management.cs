@@ -28,7 +28,7 @@ namespace System.Management
         public string QueryString { get; private set; }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private readonly Dictionary<string, object> properties;
 
@@ -41,6 +41,17 @@ namespace System.Management
         {
             get { return properties[propertyName]; }
         }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
+    {
+        public void Dispose()
+        {
+        }
     }
 
     public class ManagementObjectSearcher : IDisposable
@@ -52,9 +63,9 @@ namespace System.Management
             this.query = query;
         }
 
-        public List<ManagementObject> Get()
+        public ManagementObjectCollection Get()
         {
-            var found = new List<ManagementObject>();
+            var found = new ManagementObjectCollection();
             string file = Environment.GetEnvironmentVariable("WMI_KEYBOARDS");
             if (!query.QueryString.EndsWith("Win32_Keyboard", StringComparison.OrdinalIgnoreCase)
                 || string.IsNullOrEmpty(file) || !File.Exists(file))
