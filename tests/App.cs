@@ -124,9 +124,12 @@ namespace RalneTia.Tests
             process.Start();
             process.BeginOutputReadLine();
             reader = process;
-            string line;
-            do MTConnector.Instance.deployKey("PING");
-            while (!printed.TryTake(out line, 300) || line != "PING");
+            string line = null;
+            Eventually(() =>
+            {
+                MTConnector.Instance.deployKey("PING");
+                return printed.TryTake(out line, 300) && line == "PING";
+            }, 15000);
             while (printed.TryTake(out line, 300)) { }
             Assert.Equal(metatrader, InputHandler.IsMetatraderRunning());
         }

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,6 +23,26 @@ namespace RalneTia.Tests
             app.Press(App.Keypad, "NUMPAD7");
             Assert.Equal(new[] { "NUMPAD7" }, app.Printed());
             Assert.Equal("OPEN CALC", app.Text("lastCommandLabel"));
+        }
+
+        [Fact]
+        public void KeypadStillReachesMetaTraderAfterItsExpertReconnectedManyTimes()
+        {
+            app.StopTerminal();
+            // More connections than the pipe has instances, with no command between them.
+            for (int i = 0; i < 21; i++)
+            {
+                var start = new ProcessStartInfo(Path.Combine(App.Out, "terminal")) { UseShellExecute = false, RedirectStandardOutput = true };
+                using (Process expert = Process.Start(start))
+                {
+                    Thread.Sleep(300);
+                    expert.Kill();
+                    expert.WaitForExit();
+                }
+            }
+            app.Terminal(true);
+            app.Press(App.Keypad, "NUMPAD7");
+            Assert.Equal(new[] { "NUMPAD7" }, app.Printed());
         }
 
         [Fact]

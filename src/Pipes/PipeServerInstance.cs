@@ -33,6 +33,11 @@ namespace RalneTia.Pipes
             {
                 try {
                     server.EndWaitForConnection(result);
+                    // Ends when the client goes away, so that CleanServers drops this instance.
+                    TaskCommunication = Task.Run(async () => {
+                        var buffer = new byte[8];
+                        while (await server.ReadAsync(buffer, 0, buffer.Length) > 0) { }
+                    });
                 }
                 catch (Exception)
                 {
