@@ -35,8 +35,8 @@ namespace RalneTia
         private System.Windows.Forms.Button fn3BCMD;
         private System.Windows.Forms.Button fn4BCMD;
         private System.Windows.Forms.Button numBCMD;
-        private System.Windows.Forms.Button normalScale;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button shrinkButton;
+        private System.Windows.Forms.Button growButton;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -87,8 +87,8 @@ namespace RalneTia
             this.fn3BCMD = new System.Windows.Forms.Button();
             this.fn4BCMD = new System.Windows.Forms.Button();
             this.numBCMD = new System.Windows.Forms.Button();
-            this.normalScale = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.shrinkButton = new System.Windows.Forms.Button();
+            this.growButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // opentradeBCMD
@@ -128,7 +128,7 @@ namespace RalneTia
             this.opencalcBCMD.Size = new System.Drawing.Size(54, 54);
             this.opencalcBCMD.TabIndex = 0;
             this.opencalcBCMD.UseVisualStyleBackColor = false;
-            this.opencalcBCMD.Click += new System.EventHandler(this.OpencalcB_Click);
+            this.opencalcBCMD.Click += new System.EventHandler(this.OpencalcBCMD_Click);
             // 
             // targetdefBCMD
             // 
@@ -441,33 +441,33 @@ namespace RalneTia
             this.numBCMD.UseVisualStyleBackColor = false;
             this.numBCMD.Click += new System.EventHandler(this.NumBCMD_Click);
             // 
-            // normalScale
+            // shrinkButton
             // 
-            this.normalScale.BackColor = System.Drawing.Color.Gainsboro;
-            this.normalScale.FlatAppearance.BorderSize = 0;
-            this.normalScale.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.normalScale.Font = new System.Drawing.Font("Microsoft YaHei", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.normalScale.Image = ((System.Drawing.Image)(resources.GetObject("normalScale.Image")));
-            this.normalScale.Location = new System.Drawing.Point(10, 15);
-            this.normalScale.Name = "normalScale";
-            this.normalScale.Size = new System.Drawing.Size(32, 37);
-            this.normalScale.TabIndex = 27;
-            this.normalScale.UseVisualStyleBackColor = false;
-            this.normalScale.Click += new System.EventHandler(this.Button1_Click);
+            this.shrinkButton.BackColor = System.Drawing.Color.Gainsboro;
+            this.shrinkButton.FlatAppearance.BorderSize = 0;
+            this.shrinkButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.shrinkButton.Font = new System.Drawing.Font("Microsoft YaHei", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.shrinkButton.Image = ((System.Drawing.Image)(resources.GetObject("shrinkButton.Image")));
+            this.shrinkButton.Location = new System.Drawing.Point(10, 15);
+            this.shrinkButton.Name = "shrinkButton";
+            this.shrinkButton.Size = new System.Drawing.Size(32, 37);
+            this.shrinkButton.TabIndex = 27;
+            this.shrinkButton.UseVisualStyleBackColor = false;
+            this.shrinkButton.Click += new System.EventHandler(this.ShrinkButton_Click);
             // 
-            // button1
+            // growButton
             // 
-            this.button1.BackColor = System.Drawing.Color.Gainsboro;
-            this.button1.FlatAppearance.BorderSize = 0;
-            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button1.Font = new System.Drawing.Font("Microsoft YaHei", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Image = ((System.Drawing.Image)(resources.GetObject("button1.Image")));
-            this.button1.Location = new System.Drawing.Point(43, 15);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(32, 37);
-            this.button1.TabIndex = 28;
-            this.button1.UseVisualStyleBackColor = false;
-            this.button1.Click += new System.EventHandler(this.Button1_Click_1);
+            this.growButton.BackColor = System.Drawing.Color.Gainsboro;
+            this.growButton.FlatAppearance.BorderSize = 0;
+            this.growButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.growButton.Font = new System.Drawing.Font("Microsoft YaHei", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.growButton.Image = ((System.Drawing.Image)(resources.GetObject("growButton.Image")));
+            this.growButton.Location = new System.Drawing.Point(43, 15);
+            this.growButton.Name = "growButton";
+            this.growButton.Size = new System.Drawing.Size(32, 37);
+            this.growButton.TabIndex = 28;
+            this.growButton.UseVisualStyleBackColor = false;
+            this.growButton.Click += new System.EventHandler(this.GrowButton_Click);
             // 
             // VirtualDeviceWnd
             // 
@@ -477,8 +477,8 @@ namespace RalneTia
             this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(343, 405);
-            this.Controls.Add(this.button1);
-            this.Controls.Add(this.normalScale);
+            this.Controls.Add(this.growButton);
+            this.Controls.Add(this.shrinkButton);
             this.Controls.Add(this.numBCMD);
             this.Controls.Add(this.fn4BCMD);
             this.Controls.Add(this.fn3BCMD);

@@ -59,7 +59,7 @@ namespace RalneTia
             MTConnector.Instance.deployKey(cmd);
         }
 
-        private void OpencalcB_Click(object sender, EventArgs e)
+        private void OpencalcBCMD_Click(object sender, EventArgs e)
         {
             DeployCommand("NUMPAD7");
         }
@@ -184,7 +184,7 @@ namespace RalneTia
             DeployCommand("ZOUT");
         }
 
-        private void Button1_Click(object sender, EventArgs e)
+        private void ShrinkButton_Click(object sender, EventArgs e)
         {
             // Shrinks by a quarter only while Width is at least 350, so a 360-wide window becomes
             // 270 and then stops shrinking.
@@ -192,7 +192,7 @@ namespace RalneTia
             this.Scale(new System.Drawing.SizeF(0.75f, 0.75f));
         }
 
-        private void Button1_Click_1(object sender, EventArgs e)
+        private void GrowButton_Click(object sender, EventArgs e)
         {
             // Grows by half only while Width is at most 500, so a 360-wide window becomes 540 and
             // then stops growing.

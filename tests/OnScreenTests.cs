@@ -44,12 +44,12 @@ namespace RalneTia.Tests
             var num = app.Find("numBCMD", keypad);
             app.Click(num);
             App.Eventually(() => app.Ui(() => buttons.Count(b => !b.Enabled)) == buttons.Count(b => b.Name.EndsWith("BCMD")) - 1);
-            Assert.True(app.Ui(() => num.Enabled && app.Find("normalScale", keypad).Enabled));
+            Assert.True(app.Ui(() => num.Enabled && app.Find("shrinkButton", keypad).Enabled));
             app.Click(num);
             App.Eventually(() => app.Ui(() => buttons.All(b => b.Enabled)));
 
-            var shrink = (Button)app.Find("normalScale", keypad);
-            var grow = (Button)app.Find("button1", keypad);
+            var shrink = (Button)app.Find("shrinkButton", keypad);
+            var grow = (Button)app.Find("growButton", keypad);
             int width = app.Ui(() => { for (int i = 0; i < 5; i++) shrink.PerformClick(); return keypad.Width; });
             Assert.InRange(width, 262, 349);
             width = app.Ui(() => { for (int i = 0; i < 5; i++) grow.PerformClick(); return keypad.Width; });
