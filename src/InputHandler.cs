@@ -258,18 +258,18 @@ namespace RalneTia
                 string keyname = e.KeyPressEvent.VKeyName;
                 // The device name is checked on every key event, so several keypads can be used
                 // without rescanning.
-                int devVersion = isInputSourceVerified(devName);
-                // Shifts the version by one so a verified device is always at least 1, with 0 left
-                // for no keypad. PID "302A" gives version 2.
-                int isMagic = devVersion + 1;// to guarantee that bool test returns 1 in this case
-                if (devVersion > -1)
+                int pidIndex = isInputSourceVerified(devName);
+                // Shifts the index by one so a verified device is always at least version 1, with
+                // 0 left for no keypad. PID "302A" gives version 2.
+                int devVersion = pidIndex + 1;
+                if (pidIndex > -1)
                 {
                     // detected Ralnetia device number as input from "handle" parameter
                     if (!ApplicationIsActivated())
                     {
                         // Keypad keys are ignored while this application owns the foreground, so
                         // typing into its own dialogs is not intercepted.
-                        handleKeyShortcut(keyname, isMagic);
+                        handleKeyShortcut(keyname, devVersion);
                     }
                 }
                 else if (!isFakeKeyboard(devName) && isTargetKey(keyname) && !ApplicationIsActivated())
