@@ -294,7 +294,7 @@ namespace RalneTia
                     else
                     {
                         // sent string relay
-                        key = Convert.ToChar(MapVirtualKey((uint) vKey, (uint)2)).ToString();
+                        key = Convert.ToChar(MapVirtualKey((uint)vKey, 2)).ToString();
                     }
                     // SendWait blocks until the keystroke is processed, so the flag is only
                     // cleared after delivery.
@@ -396,7 +396,7 @@ namespace RalneTia
                 DateTime now = DateTime.Now;
                 // A new combo is opened only when none is already running; a second NUMPAD6 inside
                 // the window joins the open combo.
-                if(now.Subtract(this.LMenuTriggerDate).TotalMilliseconds > (double)InputHandler.combotime)
+                if(now.Subtract(this.LMenuTriggerDate).TotalMilliseconds > combotime)
                 {
                     this.startKeycombo();
                 }
@@ -422,7 +422,7 @@ namespace RalneTia
             if(devVersion == 4 && keyname == "NUMPAD0")
             {
                 DateTime now = DateTime.Now;
-                if(now.Subtract(this.LMenuTriggerDate).TotalMilliseconds > (double)InputHandler.combotime)
+                if(now.Subtract(this.LMenuTriggerDate).TotalMilliseconds > combotime)
                 {
                     this.startKeycombo();
                     // Cleared here and set true by the double tap or by any combo, which
