@@ -47,7 +47,7 @@ namespace RalneTia.Pipes
             }
             
         }
-        public void Dialogate(long content) {
+        public void SendCommand(long content) {
             Task.Factory.StartNew(() => {
                 if (!_isClosing && server.IsConnected) {
                     var data = new SendData { info = content };

@@ -34,7 +34,7 @@ namespace RalneTia.Pipes
                 lock (servers)
                 foreach (var serverInstance in servers)
                 {
-                    serverInstance.Dialogate(content);
+                    serverInstance.SendCommand(content);
                 }
             }
             catch
